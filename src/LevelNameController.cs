@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+using LitJson;
+
+using UnityEngine;
+
+public class LevelNameController : MonoBehaviour {
+
+	JsonData obj;
+
+	void Start () {
+		TextAsset textAsset = Resources.Load<TextAsset>("Text/levels");
+		string str = textAsset.text;
+		this.obj = JsonMapper.ToObject (str);
+	}
+
+	void Update () {
+	
+	}
+
+	public string getLevelName(int levelId) {
+		string levelName = string.Empty; 
+		levelName += this.obj ["level" + (levelId + 1)] ["name"];
+		return levelName;
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Xml.Serialization;
+using LitJson;
+
+using UnityEngine;
+
+public class NameController : MonoBehaviour {
+
+	JsonData obj;
+
+	void Start () {
+		TextAsset textAsset = Resources.Load<TextAsset>("Text/answers");
+		string str = textAsset.text;
+		this.obj = JsonMapper.ToObject (str);
+	}
+	
+	void Update () {
+
+	}
+
+	public string getName(int levelId, int gameId) {
+		string name = string.Empty; 
+		name += this.obj ["level" + (levelId + 1)] [gameId] ["name"];
+		return name.ToLower();
+	}
+}
