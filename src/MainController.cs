@@ -17,6 +17,7 @@ public class MainController : MonoBehaviour {
 			this.shopButton.GetComponent<CircleCollider2D>().enabled = true;
 			this.shopButton.transform.GetChild(0).GetComponent<SpriteRenderer>().color =
 				new Color32(255, 255, 255, 255);
+			this.enabled = false;
 		}
 	}
 

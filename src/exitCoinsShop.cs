@@ -31,7 +31,10 @@ public class exitCoinsShop : MonoBehaviour {
 
 	void OnMouseUp () {
 		this.exitButton.transform.localScale += new Vector3 (0.15f, 0.15f, 0f);
+		this.exit ();
+	}
 
+	public void exit () {
 		this.shopButton.GetComponent<CircleCollider2D> ().enabled = true;
 		this.playButton.GetComponent<BoxCollider2D> ().enabled = true;
 		this.rankButton.GetComponent<CircleCollider2D> ().enabled = true;

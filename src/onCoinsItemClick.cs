@@ -30,8 +30,8 @@ public class onCoinsItemClick : MonoBehaviour {
 
 		if(GameObject.Find("exit").GetComponent<ExitSelectLevelCoinsShop>() != null) {
 			GameObject.Find("exit").GetComponent<ExitSelectLevelCoinsShop>().exit();
-		} else if(GameObject.Find("exit").GetComponent<ClickOnExitShopMain>() != null) {
-			GameObject.Find("exit").GetComponent<ClickOnExitShopMain>().exit();
+		} else if(GameObject.Find("exit").GetComponent<exitCoinsShop>() != null) {
+			GameObject.Find("exit").GetComponent<exitCoinsShop>().exit();
 		} else if(GameObject.Find("exit").GetComponent<ClickOnExitShopSettings>() != null) {
 			GameObject.Find("exit").GetComponent<ClickOnExitShopSettings>().exit();
 		}
