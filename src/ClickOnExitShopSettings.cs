@@ -4,10 +4,6 @@ public class ClickOnExitShopSettings : MonoBehaviour {
 
 	public GameObject coinsShop;
 
-	void OnMouseUp () {
-		this.exit ();
-	}
-
 	public void exit () {
 		this.coinsShop.SetActive (false);
 	}
