@@ -21,15 +21,13 @@ public class coinsShopController : MonoBehaviour {
 		
 
 		for(int i = 0; i < this.coinsItemNumber; i++) {
-			UnityEngine.Object temp;
 			float posX = this.coinsItemReference.transform.position.x;
 			float posY = this.coinsItemReference.transform.position.y - i * this.coinsItemOffset;
-			temp = UnityEngine.Object.Instantiate(this.coinsItemReference, new Vector3(posX, posY, 0), Quaternion.identity);
-			GameObject instance = temp as GameObject;
+			GameObject instance = UnityEngine.Object.Instantiate(this.coinsItemReference, new Vector3(posX, posY, 0), Quaternion.identity) as GameObject;
 			instance.transform.parent = this.coinsItemReference.transform.parent;
 			instance.transform.localScale = new Vector3(1f, 1f, 1f);
 			
-			coinsItemController coinsItemController = instance.GetComponent(typeof(coinsItemController)) as coinsItemController;
+			coinsItemController coinsItemController = instance.GetComponent<coinsItemController>();
 			coinsItemController.coinsItemImages[i].SetActive(true);
 			coinsItemController.coinsItemImages[i].transform.position = new Vector3(posX-this.coinsItemImageCoinsOffset, posY, 1);
 			coinsItemController.coinsItemQuantities[i].SetActive(true);
@@ -47,7 +45,7 @@ public class coinsShopController : MonoBehaviour {
 				instance.GetComponent<BoxCollider2D>().enabled = false;
 			}
 
-			onCoinsItemClick onCoinsItemClick = instance.GetComponent(typeof(onCoinsItemClick)) as onCoinsItemClick;
+			onCoinsItemClick onCoinsItemClick = instance.GetComponent<onCoinsItemClick>();
 			onCoinsItemClick.coinsItemNumber = i;
 
 			instance.SetActive(true);

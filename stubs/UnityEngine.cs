@@ -84,8 +84,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () => this.components.OfType<T> ().FirstOrDefault ();
 
-		public Component GetComponent (Type type) => this.components.FirstOrDefault (type.IsInstanceOfType);
-
 		// over active objects, depth first in child order
 		public T[] GetComponentsInChildren<T> () {
 			if (!this.active) {
