@@ -22,9 +22,9 @@ public class LevelController : MonoBehaviour {
 			string logoUnlockedKey = "logo_" + levelId + "_" + i;
 			int logoUnlocked = PlayerPrefs.GetInt(logoUnlockedKey, 0);
 			if(logoUnlocked > 0) {
-				images[i*2+1].GetComponent<Image>().gameObject.SetActive(true);
+				images[i*2+1].gameObject.SetActive(true);
 			} else {
-				images[i*2+1].GetComponent<Image>().gameObject.SetActive(false);
+				images[i*2+1].gameObject.SetActive(false);
 			}
 		}
 	}
