@@ -13,7 +13,7 @@ public class coinsItemController : MonoBehaviour {
 
 	public TextMesh timeText;
 
-	private DateTime LastTime;
+	private DateTime currentTime;
 
 
 	void Start () {
@@ -30,17 +30,16 @@ public class coinsItemController : MonoBehaviour {
 
 	void Update () {
 		if (this.timeText.gameObject.activeSelf) {
-			this.LastTime = System.DateTime.Now;
+			this.currentTime = System.DateTime.Now;
 			DateTime lastTime;
 			if (!System.DateTime.TryParse(PlayerPrefs.GetString("LastTime"), out lastTime)) {
 				lastTime = DateTime.MinValue;
 			}
-			TimeSpan span = this.LastTime - lastTime;
+			TimeSpan span = this.currentTime - lastTime;
 			TimeSpan delayValue = calculateFreeCoinsDelayTime();
 			TimeSpan remainingTime = delayValue - span;
-			TimeSpan validDate = new TimeSpan(0, 0, 0);
 
-			if(TimeSpan.Compare(remainingTime, validDate) > 0) {
+			if(TimeSpan.Compare(remainingTime, TimeSpan.Zero) > 0) {
 				this.timeText.text = "Available in "
 					+ remainingTime.Minutes.ToString().PadLeft(2, '0') + " : " + remainingTime.Seconds.ToString().PadLeft(2, '0');
 			} else {
