@@ -9,8 +9,7 @@ public class LevelNameController : MonoBehaviour {
 
 	void Start () {
 		TextAsset textAsset = Resources.Load<TextAsset>("Text/levels");
-		string str = textAsset.text;
-		this.obj = JsonMapper.ToObject (str);
+		this.obj = JsonMapper.ToObject (textAsset.text);
 	}
 
 	void Update () {

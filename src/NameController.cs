@@ -10,8 +10,7 @@ public class NameController : MonoBehaviour {
 
 	void Start () {
 		TextAsset textAsset = Resources.Load<TextAsset>("Text/answers");
-		string str = textAsset.text;
-		this.obj = JsonMapper.ToObject (str);
+		this.obj = JsonMapper.ToObject (textAsset.text);
 	}
 	
 	void Update () {

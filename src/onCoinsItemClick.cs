@@ -63,9 +63,7 @@ public class onCoinsItemClick : MonoBehaviour {
 
 	void watchVideo() {
 		this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-		System.DateTime localTime = System.DateTime.Now;
-		string nowTimestamp = localTime.ToString();
-		PlayerPrefs.SetString("LastTime", nowTimestamp);
+		PlayerPrefs.SetString("LastTime", System.DateTime.Now.ToString());
 		int freeCoinsStep = PlayerPrefs.GetInt("freeCoinsStep", 0);
 		freeCoinsStep++;
 		PlayerPrefs.SetInt("freeCoinsStep", freeCoinsStep);
