@@ -134,8 +134,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public int childCount => this.children.Count;
-
 		public Transform GetChild (int index) => this.children[index];
 	}
 
